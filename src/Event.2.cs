@@ -13,7 +13,7 @@ namespace DrateNor.SPCalendar
             // Default start is the half-hour mark at or before now plus 30 minutes, e.g. 10:40
             // gives 10:40+30=11:10, then 11:00; 10:20 gives 10:50, then 10:30.
             this.Start = DateTime.Now.AddMinutes(30);
-            if (this.Start.Minute > 30)
+            if (this.Start.Minute >= 30)
                 this.Start = this.Start.AddMinutes(30 - Start.Minute);
             else
                 this.Start = this.Start.AddMinutes(-Start.Minute);
@@ -48,9 +48,9 @@ namespace DrateNor.SPCalendar
 		    if (this.IsRecurrence)
 		    {
 		        item[SPBuiltInFieldId.WorkspaceLink] = false;
-		        // Duration comes from times of day only, so an event that ends after midnight
-		        // gives a negative value, e.g. 23:00 to 01:00 gives -1320.
-		        item[SPBuiltInFieldId.Duration] = (int)(this.End.TimeOfDay - this.Start.TimeOfDay).TotalMinutes;
+		        // Duration comes from times of day only; an event that ends after midnight ends the
+		        // next day, e.g. 23:00 to 01:00 gives 120.
+		        item[SPBuiltInFieldId.Duration] = ((int)(this.End.TimeOfDay - this.Start.TimeOfDay).TotalMinutes + 1440) % 1440;
 		        item[SPBuiltInFieldId.fRecurrence] = -1;
 		        item[SPBuiltInFieldId.RecurrenceData] = this.Recurrence.ToXML(regionalSettings);
 		        item[SPBuiltInFieldId.EventType] = 1;
@@ -64,7 +64,7 @@ namespace DrateNor.SPCalendar
 <standardBias>{0}</standardBias>
 <additionalDaylightBias>{1}</additionalDaylightBias>
 </timeZoneRule>",
-                    timeZoneInformation.Bias, timeZoneInformation.DaylightBias).Replace("\r\n", string.Empty);
+                    timeZoneInformation.Bias, timeZoneInformation.DaylightBias).Replace("\r", string.Empty).Replace("\n", string.Empty);
 
 		        // The series start combines the range's date with the event's start time.
 		        var firstEvent = this.Recurrence.DateRange.StartDate.Date + this.Start.TimeOfDay;

@@ -46,7 +46,7 @@ namespace DrateNor.SPCalendar
 </rule></recurrence>",
                 ((DayOfWeek)(int)regionalSettings.FirstDayOfWeek).ToString().Substring(0, 2).ToLower(),
                 this.Pattern.ToXML(),
-                this.DateRange.ToXml(regionalSettings)).Replace("\r\n", string.Empty);
+                this.DateRange.ToXml(regionalSettings)).Replace("\r", string.Empty).Replace("\n", string.Empty);
         }
 
         /// <summary>Read data from <see cref="SPListItem"/> item into object.</summary>

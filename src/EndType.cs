@@ -1,0 +1,10 @@
+namespace DrateNor.SPCalendar
+{
+	/// <summary>How a recurrence ends.</summary>
+	public enum EndType
+	{
+		NoEnd,
+		ByInstances,
+		ByDate
+	}
+}

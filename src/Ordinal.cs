@@ -1,0 +1,13 @@
+namespace DrateNor.SPCalendar
+{
+	/// <summary>Occurrence of a day within a month.</summary>
+	public enum Ordinal
+	{
+		None,
+		First,
+		Second,
+		Third,
+		Fourth,
+		Last
+	}
+}
