@@ -59,6 +59,18 @@ namespace DrateNor.SPCalendar.Tests
             Assert.Equal(3, pattern.MonthFrequency);
         }
 
+        [Theory]
+        [InlineData("day", DaysOfWeek.Day)]
+        [InlineData("weekday", DaysOfWeek.Weekday)]
+        [InlineData("weekend_day", DaysOfWeek.WeekendDay)]
+        public void YearlyByDayPatternReadsDayKinds(string attribute, DaysOfWeek day)
+        {
+            var pattern = new YearlyByDayPattern { Days = DaysOfWeek.Thursday };
+            pattern.FromRule(Rule("<yearlyByDay yearFrequency=\"1\" " + attribute + "=\"TRUE\" weekdayOfMonth=\"second\" month=\"3\" />", string.Empty));
+
+            Assert.Equal(day, pattern.Days);
+        }
+
         [Fact]
         public void HasFlagRefusesMaskOfTwoDays()
         {

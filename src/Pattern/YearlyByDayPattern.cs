@@ -50,10 +50,14 @@ namespace DrateNor.SPCalendar.Pattern
 		/// <param name="recurrence">RecurrenceRule object.</param>
 		public void FromRule(RecurrenceRule recurrence)
 		{
-			// When the rule lists no days of the week, Days keeps its previous value.
+			// The generic flags day, weekday and weekend day are checked before the specific
+			// weekdays; when none is set, Days keeps its old value.
 			this.Month = recurrence.Month;
 			this.Ordinal = Utility.ParseOrdinal(recurrence.Ordinal);
-			if (recurrence.DaysOfWeek.Any())
+			if (recurrence.IsDay) this.Days = DaysOfWeek.Day;
+			else if (recurrence.IsWeekday) this.Days = DaysOfWeek.Weekday;
+			else if (recurrence.IsWeekendDay) this.Days = DaysOfWeek.WeekendDay;
+			else if (recurrence.DaysOfWeek.Any())
 				this.Days = Utility.ParseDayOfWeek(recurrence.DaysOfWeek.First());
 		}
 		#endregion
