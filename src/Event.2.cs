@@ -14,9 +14,9 @@ namespace DrateNor.SPCalendar
             // gives 10:40+30=11:10, then 11:00; 10:20 gives 10:50, then 10:30.
             this.Start = DateTime.Now.AddMinutes(30);
             if (this.Start.Minute >= 30)
-                this.Start = this.Start.AddMinutes(30 - Start.Minute);
+                this.Start = this.Start.AddMinutes(30 - this.Start.Minute);
             else
-                this.Start = this.Start.AddMinutes(-Start.Minute);
+                this.Start = this.Start.AddMinutes(-this.Start.Minute);
 			this.End = this.Start.AddHours(1);
 			this.Recurrence = new Recurrence<T>();
 		}

@@ -44,7 +44,7 @@ namespace DrateNor.SPCalendar
 <repeat>{1}</repeat>
 {2}
 </rule></recurrence>",
-                ((DayOfWeek)(int)regionalSettings.FirstDayOfWeek).ToString().Substring(0, 2).ToLower(),
+                ((DayOfWeek)regionalSettings.FirstDayOfWeek).ToString().Substring(0, 2).ToLower(),
                 this.Pattern.ToXML(),
                 this.DateRange.ToXml(regionalSettings)).Replace("\r", string.Empty).Replace("\n", string.Empty);
         }

@@ -40,8 +40,7 @@ namespace DrateNor.SPCalendar.Pattern
 			// Placeholders 1 to 7 hold each day's attribute and its trailing space, or nothing, so
 			// the attributes line up before weekFrequency; e.g. Monday|Friday with 2 gives <weekly
 			// mo="TRUE" fr="TRUE" weekFrequency="2" />.
-			string format = @"<weekly {1}{2}{3}{4}{5}{6}{7}weekFrequency=""{0}"" />";
-			return string.Format(format,
+			return string.Format(@"<weekly {1}{2}{3}{4}{5}{6}{7}weekFrequency=""{0}"" />",
 				this.Frequency,
 				Utility.HasFlag(this.Days, DaysOfWeek.Monday) ? @"mo=""TRUE"" " : string.Empty,
 				Utility.HasFlag(this.Days, DaysOfWeek.Tuesday) ? @"tu=""TRUE"" " : string.Empty,
