@@ -6,7 +6,7 @@ using Xunit;
 
 namespace DrateNor.SPCalendar.Tests
 {
-    /// <summary>The library's jobs, through Event.ApplyEvent and Event.ParseEvent.</summary>
+    /// <summary>Events written into calendar items and read back, through Event.ApplyEvent and Event.ParseEvent.</summary>
     public class EventTests
     {
         internal static SPRegionalSettings Oslo(uint firstDayOfWeek = 0)

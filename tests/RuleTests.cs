@@ -6,7 +6,7 @@ using RRule = Microsoft.SharePoint.ApplicationPages.Calendar.RecurrenceRule.Recu
 
 namespace DrateNor.SPCalendar.Tests
 {
-    /// <summary>The rules the jobs rest on: the recurrence's end, the day kinds and the day flags.</summary>
+    /// <summary>The rules behind writing and reading events: the recurrence's end, the day kinds and the day flags.</summary>
     public class RuleTests
     {
         private static RRule Rule(string repeat, string end)
